@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Gravity : MonoBehaviour
+{
+	public float GizmoGrvTime;
+
+	private void Start()
+	{
+		Object.Destroy(base.gameObject, 2.0f + Static.GrvTime * 0.4f);
+		GizmoGrvTime = 2.0f + Static.GrvTime * 0.4f;
+	}
+
+	private void Update()
+	{
+		base.transform.Rotate(new Vector3(0.0f, base.transform.rotation.y - 150.0f * Time.deltaTime, 0.0f));
+	}
+}
