@@ -16,6 +16,8 @@ public class EnemySpawner : MonoBehaviour {
     public GameObject Boss;
     public GameObject Dragon;
 
+    public Transform[] spawnPosition;   // EnemySpawnPosition, lanes 1 to 7
+
     public int Normal, Special1, Special2, EnemyEA, GE, GA, EnemyPos;
 
     public float timePrev = 0;
@@ -660,11 +662,17 @@ public class EnemySpawner : MonoBehaviour {
 
     void EnemyCycle()
     {
-
+        for (int pos = EnemyPos; pos > 0; pos /= 10)
+        {
+            Instantiate(EnemyTag, spawnPosition[pos % 10].position, Quaternion.Euler(0.0f, 180, 0.0f));
+            GameManager.SpawnMob += 1;
+            GameManager.CurrentMob += 1;
+        }
     }
 
     void SpecialGroup()
     {
-
+        EnemyPos = Random.Range(1, 8);
+        EnemyCycle();
     }
 }

@@ -3,13 +3,16 @@ using UnityEngine;
 public class TitleMenu : MonoBehaviour {
 		
 	public ButtonId Button;
+	public GameObject InfoPack;
+	public GameObject ExitPack;
 
 	RaycastHit hit;
 
 	void Start () {
 		SoundManager.A1 = 0;
 		SoundManager.A2 = 0;
-		 
+		InfoPack.gameObject.SetActiveRecursively (false);
+		ExitPack.gameObject.SetActiveRecursively (false);
 	}
 	
 	void Update () {
@@ -29,19 +32,19 @@ public class TitleMenu : MonoBehaviour {
 		 			}
 		 			if(Button.id == "Info")
 		 			{
-		 				
+		 				InfoPack.gameObject.SetActiveRecursively (!InfoPack.active);
 		 			}
 		 			if(Button.id == "Exit")
 		 			{
-		 				
+		 				ExitPack.gameObject.SetActiveRecursively (true);
 		 			}
 		 			if(Button.id == "Yes")
 		 			{
-						
+						Application.Quit();
 		 			}
 		 			if(Button.id == "No")
 		 			{
-		 				
+		 				ExitPack.gameObject.SetActiveRecursively (false);
 		 			}
 					
 					if(Button.id == "MoreGames")
