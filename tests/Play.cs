@@ -55,7 +55,8 @@ public abstract class Play : IDisposable
 	}
 
 	// The level after Tap to Start, for a profile saved first from the main menu. The lane-group
-	// spawner is switched off so that only GameManager spawns.
+	// spawner is switched off so that only GameManager spawns, and the shot that the tap itself fires
+	// is given a second to leave the field.
 	protected static GameManager Level(params string[] profile)
 	{
 		Do("load MainMenu");
@@ -64,6 +65,7 @@ public abstract class Play : IDisposable
 		Do("load GameScene");
 		Engine.Named("EnemySpawner").SetActiveRecursively(false);
 		Do("click Break");
+		Do("wait 1");
 		return Find<GameManager>("GameManager");
 	}
 }
