@@ -144,8 +144,6 @@ namespace UnityEngine
 		internal readonly List<Transform> children = new List<Transform>();
 		public Vector3 localScale = new Vector3(1, 1, 1);
 
-		internal override Component Copy() { throw new InvalidOperationException("transforms are copied with their object"); }
-
 		// A child keeps its offset from its parent when the parent moves or turns.
 		public Transform parent
 		{

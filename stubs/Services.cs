@@ -59,7 +59,7 @@ namespace UnityEngine
 	// and the screen's origin is its bottom left corner.
 	public class Camera : Component
 	{
-		public float orthographicSize = 12.5f;
+		const float orthographicSize = 12.5f;
 
 		public static Camera main { get { return Engine.Live().Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null); } }
 		public static Camera mainCamera { get { return main; } }
