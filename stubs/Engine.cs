@@ -60,8 +60,9 @@ namespace UnityEngine
 			for (var type = c.GetType(); type != typeof(Component); type = type.BaseType)
 				foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
-					if (f.GetValue(c) is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(c, mapped);
-					if (f.GetValue(c) is Object[] array && array.Any(e => e is Object && map.ContainsKey(e)))
+					var value = f.GetValue(c);
+					if (value is Object o && map.TryGetValue(o, out var mapped)) f.SetValue(c, mapped);
+					if (value is Object[] array && array.Any(e => e is Object && map.ContainsKey(e)))
 					{
 						var copy = (Object[])array.Clone();
 						for (int i = 0; i < copy.Length; i++) if (copy[i] is Object e && map.TryGetValue(e, out var m)) copy[i] = m;

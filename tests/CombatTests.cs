@@ -137,8 +137,7 @@ public class CannonTests : Play
 		Aim(enemy.transform.position);
 		Engine.Frame();
 		Input.Press();
-		for (int frame = 0; frame < 120 && enemy.HP == 60; frame++) Engine.Frame();
-		float x = enemy.transform.position.x;
+		float x = FirstHit(enemy, 2);
 		Assert.Equal(60 - 4 - 4, enemy.HP);
 		Assert.Single(Engine.Live(), g => g.name == "pCritical(Clone)");
 		Do("wait 0.15");
@@ -167,7 +166,7 @@ public class SubCanonTests : Play
 	}
 
 	[Fact]
-	public void Ice_holds_for_SubIce_seconds_and_slow_lasts_4_s()
+	public void Ice_holds_for_SubIce_seconds_and_slow_cuts_the_speed_by_SubSlow_tenths()
 	{
 		var game = Level("Lv 10", "Sub1 3", "Sub2 2", "SubIce 1", "SubSlow 5");
 		var enemy = Spawn(game.Enemy3, -4, -7);
@@ -192,8 +191,7 @@ public class SubCanonTests : Play
 		Assert.False(Engine.Named("Sub1Canon").active);
 		var enemy = Spawn(game.Enemy3, -2, -7);
 		Engine.Frame();
-		for (int frame = 0; frame < 60 && enemy.HP == 200; frame++) Engine.Frame();
-		float x = enemy.transform.position.x;
+		float x = FirstHit(enemy, 1);
 		Assert.Equal(200 - 4 - 8, enemy.HP);
 		Assert.Single(Engine.Live(), g => g.name == "pCritical(Clone)");
 		Do("wait 0.15");

@@ -45,6 +45,15 @@ public abstract class Play : IDisposable
 		Input.mousePosition = new Vector3(p.x, p.y, 0);
 	}
 
+	// Runs frames until the enemy is first hit, for at most that many seconds, and tells where it
+	// stood then.
+	protected static float FirstHit(Enemy enemy, float seconds)
+	{
+		int hp = enemy.HP;
+		for (int frame = 0; frame < seconds * 60 && enemy.HP == hp; frame++) Engine.Frame();
+		return enemy.transform.position.x;
+	}
+
 	// An enemy as GameManager spawns it, facing the line.
 	protected static Enemy Spawn(GameObject prefab, float x, float z)
 	{
