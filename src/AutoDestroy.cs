@@ -15,11 +15,10 @@ public class AutoDestroy : MonoBehaviour
 
     private void Update()
     {
-        // Only long-lived objects (Sec over 6) spin. The y angle comes from a quaternion
-        // component, not degrees, so the rate is not exactly 150°/s.
+        // Only long-lived objects (Sec over 6) spin, at 150°/s.
         if (Sec > 6.0f)
         {
-            transform.Rotate(new Vector3(0, transform.rotation.y - 150.0f * Time.deltaTime, 0));
+            transform.Rotate(new Vector3(0, -150.0f * Time.deltaTime, 0));
         }
     }
 

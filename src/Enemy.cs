@@ -263,11 +263,10 @@ public class Enemy : MonoBehaviour
                     StartCoroutine("PoisonedReset");
                 }
 
-                // Ticks once per second while poisoned. Integer division truncates, so MaxHP 250
-                // gives 2 × SubPoison per tick, and under 100 max HP the tick is 0.
+                // Ticks once per second while poisoned, for SubPoison percent of MaxHP.
                 if (Poisoned == 2 && Time.time - tmpPoison > 1.0f)
                 {
-                    Hit((MaxHP / 100) * Static.SubPoison);
+                    Hit(MaxHP * Static.SubPoison / 100);
                     tmpPoison = Time.time;
 
                 }

@@ -96,8 +96,8 @@ public class EnemySpawner : MonoBehaviour {
             GE = 8;
             GA = 38;
         }
-        //41-50
-        if (Static.Lv >= 41 && Static.Lv <= 50)
+        //41-60
+        if (Static.Lv >= 41 && Static.Lv <= 60)
         {
             GE = 8;
             GA = 43;

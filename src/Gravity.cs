@@ -12,6 +12,6 @@ public class Gravity : MonoBehaviour
 
 	private void Update()
 	{
-		base.transform.Rotate(new Vector3(0.0f, base.transform.rotation.y - 150.0f * Time.deltaTime, 0.0f));
+		base.transform.Rotate(new Vector3(0.0f, -150.0f * Time.deltaTime, 0.0f));
 	}
 }

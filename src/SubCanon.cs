@@ -64,6 +64,7 @@ public class SubCanon : MonoBehaviour {
 				if(Static.Sub2==4) {shortestDist = 28;}
 			}	
 				
+			posEnemy = null;
 			Enemys = GameObject.FindGameObjectsWithTag("Enemy");
 			
 			foreach(GameObject x in Enemys)

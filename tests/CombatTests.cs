@@ -150,7 +150,7 @@ public class SubCanonTests : Play
 	[Fact]
 	public void An_equipped_slot_turns_to_an_enemy_in_range_and_its_poison_ticks()
 	{
-		var game = Level("Lv 10", "Sub1 1", "SubPoison 3");
+		var game = Level("Lv 5", "Sub1 1", "SubPoison 6");
 		Assert.False(game.Sub2Canon.active);
 		Assert.Equal("Poison", game.Sub1Canon.renderer.material.mainTexture.name);
 		var enemy = Spawn(game.Enemy1, 2, -2);
@@ -159,10 +159,15 @@ public class SubCanonTests : Play
 		var shot = GameObject.Find("SubBullet1(Clone)").GetComponent<Bullet>();
 		Assert.Equal("Poison", shot.BulletTexture.renderer.material.mainTexture.name);
 		Do("wait 0.5");
-		Assert.Equal(100 - 4 - 3, enemy.HP);
+		Assert.Equal(50 - 4 - 3, enemy.HP);
 		Assert.True(enemy.Poisoned == 2 && enemy.pPoison.active);
 		Do("wait 1");
-		Assert.Equal(100 - 4 - 6, enemy.HP);
+		Assert.Equal(50 - 4 - 6, enemy.HP);
+
+		// An enemy that leaves the range alive is no longer a target.
+		enemy.transform.position = new Vector3(10, 0, -2);
+		Do("wait 0.05");
+		Assert.Equal(0, game.Sub1Canon.GetComponent<SubCanon>().On);
 	}
 
 	[Fact]

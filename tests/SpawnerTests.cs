@@ -44,5 +44,12 @@ public class SpawnerTests : Play
 			Do("wait 1.1");
 			Assert.Equal(lv == 41 ? new[] { "Enemy6(Clone)" } : new[] { "Enemy6(Clone)", "Enemy7(Clone)" }, Enemies());
 		}
+
+		Do("load MainMenu");
+		Do("set _StaticManager Lv 55");
+		Do("send _StaticManager Save");
+		Do("load GameScene");
+		Do("wait 4.5");
+		Assert.NotEmpty(Enemies());
 	}
 }
