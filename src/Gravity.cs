@@ -6,12 +6,12 @@ public class Gravity : MonoBehaviour
 
 	private void Start()
 	{
-		Object.Destroy(base.gameObject, 2.0f + Static.GrvTime * 0.4f);
+		Destroy(gameObject, 2.0f + Static.GrvTime * 0.4f);
 		GizmoGrvTime = 2.0f + Static.GrvTime * 0.4f;
 	}
 
 	private void Update()
 	{
-		base.transform.Rotate(new Vector3(0.0f, -150.0f * Time.deltaTime, 0.0f));
+		transform.Rotate(new Vector3(0.0f, -150.0f * Time.deltaTime, 0.0f));
 	}
 }
